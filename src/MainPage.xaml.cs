@@ -13,6 +13,9 @@ namespace TabControlCloseButton
         public MainPage()
         {
             InitializeComponent();
+            AddNewRadTabitem("Tab 1");
+            AddNewRadTabitem("Tab 2");
+            AddNewRadTabitem("Tab 3");
         }
 
         /// <summary>
