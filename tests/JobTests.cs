@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -56,6 +58,17 @@ namespace Tests
             Assert.Empty(page.ChildrenOfType<RadMenuItem>());
             Assert.Equal(new[] { "Tab 2 ", "Tab 3 ", "Tab 1   " }, Titles<RadTabItem>(page));
             Assert.Single(page.ChildrenOfType<RadTabItem>().Last().ChildrenOfType<RadButton>());
+        }
+
+        [Fact]
+        public void UnhandledErrorIsReportedToThePage()
+        {
+            Start();
+            StringWriter error = new StringWriter();
+            Console.SetError(error);
+            Deployment.Current.Dispatcher.BeginInvoke(() => throw new InvalidOperationException("a \"b\"\r\nc"));
+            Deployment.Current.Dispatcher.Run();
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'b'\\nc", error.ToString());
         }
     }
 }
