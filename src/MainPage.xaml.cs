@@ -54,7 +54,8 @@ namespace TabControlCloseButton
             story.Begin();
             story.Completed += (ssender, eargs) =>
             {
-                tabControl.Items.Remove(item);
+                if (!tabControl.Items.Remove(item))
+                    return;
                 // The first TextBlock inside the tab is the title added by AddNewRadTabitem, read
                 // after the tab has been removed.
                 string text = item.ChildrenOfType<TextBlock>().First().Text; 
@@ -90,7 +91,8 @@ namespace TabControlCloseButton
             story.Begin();
             story.Completed += (ssender, eargs) =>
             {
-                menu.Items.Remove(item);
+                if (!menu.Items.Remove(item))
+                    return;
                 string text = item.ChildrenOfType<TextBlock>().First().Text;
                 this.AddNewRadTabitem(text);
             };

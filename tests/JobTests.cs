@@ -43,6 +43,8 @@ namespace Tests
         public void ClosingATabMovesItsTitleIntoTheMenu()
         {
             MainPage page = Start();
+            // A second click during the fade must not add the title twice.
+            page.ChildrenOfType<RadButton>().First().OnClick();
             CloseFirstTab(page);
             Assert.Equal(new[] { "Tab 2 ", "Tab 3 " }, Titles<RadTabItem>(page));
             Assert.Equal(new[] { "Tab 1  " }, Titles<RadMenuItem>(page));
@@ -53,6 +55,7 @@ namespace Tests
         {
             MainPage page = Start();
             CloseFirstTab(page);
+            page.ChildrenOfType<RadMenuItem>().Single().OnClick();
             page.ChildrenOfType<RadMenuItem>().Single().OnClick();
             Deployment.Current.Dispatcher.Run();
             Assert.Empty(page.ChildrenOfType<RadMenuItem>());
